@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace demo1.MySpace
+{
+	/// <summary>
+	/// Default 的摘要说明。
+	/// </summary>
+	public class Default : System.Web.UI.Page
+	{
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+	}
+}
