@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -22,10 +21,6 @@ namespace System.Data.OleDb
 
 		public void Open()
 		{
-			if (!File.Exists(DataSource))
-			{
-				throw new FileNotFoundException("找不到数据库文件", DataSource);
-			}
 		}
 
 		public void Close()
