@@ -41,17 +41,28 @@ namespace demo1.ClassLib
 			OleDbCommand cmd = new OleDbCommand(sql, conn);
 			cmd.Parameters.Add(new OleDbParameter("@UserName", userName));
 
-			conn.Open();
-			OleDbDataReader dr = cmd.ExecuteReader();
-			if (dr.Read())
+			OleDbDataReader dr = null;
+			try
 			{
-				userInfo.UserName = dr["UserName"].ToString();
-				userInfo.Password = dr["Password"].ToString();
-				userInfo.UserSpaceHomeDir = dr["UserSpaceHomeDir"].ToString();
-				userInfo.UserSpaceCapacity = Convert.ToInt64(dr["UserSpaceCapacity"]);
+				conn.Open();
+				dr = cmd.ExecuteReader();
+				if (dr.Read())
+				{
+					userInfo.UserName = dr["UserName"].ToString();
+					userInfo.Password = dr["Password"].ToString();
+					userInfo.UserSpaceHomeDir = dr["UserSpaceHomeDir"].ToString();
+					userInfo.UserSpaceCapacity = Convert.ToInt64(dr["UserSpaceCapacity"]);
+				}
 			}
-			dr.Close();
-			conn.Close();
+			finally
+			{
+				// 出错时也要关闭读取器和连接，免得连接一直占着数据库文件
+				if (dr != null)
+				{
+					dr.Close();
+				}
+				conn.Close();
+			}
 
 			return userInfo;
 		}
